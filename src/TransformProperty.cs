@@ -1,0 +1,9 @@
+/// <summary>
+/// POSITION is 0 and the default, and SCALE is 2.
+/// </summary>
+public enum TransformProperty
+	{
+		POSITION,
+		ROTATION,
+		SCALE
+	}
