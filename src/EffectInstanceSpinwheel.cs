@@ -32,9 +32,8 @@ public class EffectInstanceSpinwheel : MonoBehaviour {
 
 	IEnumerator CreateAndBlastEff(){
 		while(Num>0){
-			// Upper bound 3 is exclusive, so only spots 0 to 2 are ever used and Effects[3] never
-			// spawns.
-			int posRand = Random.Range(0,3);
+			// Picks among all four spots; Random.Range with ints excludes the upper bound.
+			int posRand = Random.Range(0,4);
 			GameObject Go= Instantiate(Effects[posRand], posi[posRand], Quaternion.identity) as GameObject ;
 			Go.SetActive(true);
 			Num--;

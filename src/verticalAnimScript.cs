@@ -6,7 +6,7 @@ public class verticalAnimScript : MonoBehaviour {
 		animate ();
 	}
 	
-	void OnDisble()
+	void OnDisable()
 	{
 		init ();
 	}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AudioPlayer : MonoBehaviour
+{
+	public bool enableSoundFX = true;
+	public bool enableMusic = true;
+	public AudioSource bgmPlayer;
+}

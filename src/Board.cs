@@ -1,0 +1,4 @@
+public static class Board
+{
+	public static float foxNumhealth = 100;
+}

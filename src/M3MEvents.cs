@@ -1,0 +1,4 @@
+public enum M3MEvents
+{
+	POWERUP_BUY_STATUS
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Indexes into RPlayer.source5clips.
+/// </summary>
+public enum PowerClips
+{
+	ScoreMinus
+}
