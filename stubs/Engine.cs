@@ -139,7 +139,7 @@ namespace UnityEngine
 		{
 			if (e is TargetInvocationException && e.InnerException != null)
 				e = e.InnerException;
-			Debug.Log("Exception in " + b.name + " (" + b.GetType().Name + "." + name + "): " + e);
+			Debug.Log("Uncaught exception in " + b.name + " (" + b.GetType().Name + "." + name + "): " + e);
 		}
 
 		/// <summary>Sends a message to every behaviour of the object that has it; false when none has.</summary>

@@ -43,6 +43,6 @@ public abstract class HostTest : IDisposable
 	public void Dispose()
 	{
 		Console.SetOut(console);
-		Assert.DoesNotContain("Exception in", Log);
+		Assert.DoesNotContain("Uncaught exception", Log);
 	}
 }
