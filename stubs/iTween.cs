@@ -50,8 +50,6 @@ public class iTween : MonoBehaviour
 		tween.time = Number(args, "time", 1);
 		tween.begin = Time.time + Number(args, "delay", 0);
 		tween.ease = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
-		if (tween.begin <= Time.time)
-			tween.Begin();
 	}
 
 	static float Number(Hashtable args, string key, float fallback)
@@ -84,7 +82,7 @@ public class iTween : MonoBehaviour
 
 	SpriteRenderer Renderer() { return GetComponent<SpriteRenderer>(); }
 
-	// The target: the whole vector under "position" or "scale", else x, y, z (and alpha) over the current value.
+	// Runs at the tween's first frame after its delay. The target: the whole vector under "position" or "scale", else x, y, z (and alpha) over the current value.
 	void Begin()
 	{
 		begun = true;
