@@ -85,6 +85,8 @@ namespace Host
 			Put(pn, Child(nav, "Settings"), "soundBtn", "musicBtn", "Exit");
 			Put(pn, pn.soundBtn, "sound_on", "sound_off");
 			Put(pn, pn.musicBtn, "music_on", "music_off");
+			pn.sound_off.SetActive(false);
+			pn.music_off.SetActive(false);
 			Put(pn, nav);
 			foreach (GameObject text in new[] { pn.LEVELNO, pn.totalcoins, pn.TotCoins })
 				text.AddComponent<TextMesh>();
