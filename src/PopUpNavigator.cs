@@ -158,7 +158,7 @@ public class PopUpNavigator : MonoBehaviour {
 	public void ShowExitButtons()
 	{
 		print("Hide Exit butonn.......ravi" + OnExit);
-		// OnExit picks the direction, and nothing in this method changes it. False slides the
+		// OnExit picks the direction and is flipped at the end, so each tap goes the other way. False slides the
 		// music, sound and exit buttons in, staggered by delays of 0.4, 0.2 and 0 seconds. True
 		// shrinks them to zero and moves them to local y -3.94.
 		if(!OnExit)
@@ -190,6 +190,7 @@ public class PopUpNavigator : MonoBehaviour {
 			iTween.MoveTo(Exit,iTween.Hash("y",-3.94f,"time",0.5,"delay",0.2,"islocal",true));
 			iTween.ScaleTo(Exit,iTween.Hash("x",0,"y",0,"time",0.5,"delay",0.2,"islocal",true));
 		}
+		OnExit = !OnExit;
 	}
 
     

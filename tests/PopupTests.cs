@@ -162,7 +162,6 @@ public class PopupTests : HostTest
 		Assert.Equal(1f, PopUpNavigator.obj.Exit.transform.localScale.x, 3);
 		Assert.Equal(-33f, music.transform.parent.position.z);
 		Assert.NotNull(Find("blackbg"));
-		PopUpNavigator.obj.OnExit = true;
 		Run("send PopUpNavigator ShowExitButtons", "wait 0.8");
 		Assert.Equal(-3.94f, music.transform.localPosition.y, 3);
 		Assert.Equal(0f, PopUpNavigator.obj.soundBtn.transform.localScale.x, 3);
