@@ -36,6 +36,8 @@ public class PopUpNavigator : MonoBehaviour {
     /// </summary>
     private static string prevPop1 = null;
     private static string prevPop2 = null;
+    // The popup that ShowPrevPopup is reopening, so ShowLevelFail can tell a return from a new fail.
+    private string reopenedPop;
     public string end = "*****(NoMoves_popup)";
     public string end4 = "*****(NoTImes_popup)";
     public string end2 = "************(LF)";
@@ -143,14 +145,15 @@ public class PopUpNavigator : MonoBehaviour {
     }
    public void ShowPrevPopup()
    {
-       // Reopens the popup shown before the current one, and skips this when both history entries
-       // name the same popup.
-       if(prevPop2!=null && prevPop2 !=prevPop1)
+       // Reopens the popup shown before the current one, and skips this when no earlier popup is
+       // recorded or both history entries name the same popup.
+       if(!string.IsNullOrEmpty(prevPop2) && prevPop2 !=prevPop1)
        {
            print("ravi:=" + prevPop1+":=prev popup shp:="+ prevPop2);
            HideAllPages();
            // HideAllPages turns the dim background off, so it is switched back on here.
            blackbg.gameObject.SetActive(true);
+           reopenedPop = prevPop2;
            Invoke(prevPop2, 0);
        }
        
@@ -265,9 +268,9 @@ public class PopUpNavigator : MonoBehaviour {
         prevPop1 = "ShowLeveComplete";
         HideAllPages();
 
-        // The whole star string is sent to PlayFab only when the handler exists and the player is
-        // logged in to Facebook.
-        if (PlayFabHandler.Instance && FB.IsLoggedIn)
+        // The whole star string is sent to PlayFab only when the handler exists, the player is
+        // logged in to Facebook and stars were recorded (not in challenge mode).
+        if (PlayFabHandler.Instance && FB.IsLoggedIn && !LController.ChallengeMode)
         {
             PlayFabHandler.Instance.SetPlayerData(new string[1] { StoreManager.levelstarsStr }, new string[1] { stars.ToString() });
         }
@@ -287,9 +290,14 @@ public class PopUpNavigator : MonoBehaviour {
 
         prevPop2 = prevPop1;
         prevPop1 = "ShowLevelFail";
+        // A return through ShowPrevPopup only shows the page again: the fail is counted, a life used
+        // and the ad run once, when the level fails.
+        bool reopened = reopenedPop == prevPop1;
+        reopenedPop = null;
         // On the third failure in a row the skip-level board is shown and the count restarts.
         // HideAllPages does not close that board.
-        FailCounter++;
+        if (!reopened)
+            FailCounter++;
         if (FailCounter >= 3)
         {
             SkipLevelBg.SetActive(true);
@@ -299,12 +307,14 @@ public class PopUpNavigator : MonoBehaviour {
         blackbg.gameObject.SetActive(true);
         LevelFailBg.transform.parent.gameObject.SetActive(true);
         LFAnim.obj.startPageAnimation();
-        // Each time this popup opens, one life is used and the game is paused.
-        CountTimer.Instance.DecreaseLive();
+        // Each time the level fails, one life is used; each time this popup opens, the game is paused.
+        if (!reopened)
+            CountTimer.Instance.DecreaseLive();
         GameManager.gamePaused = true;
         // The level-fail ad actions run after gameConfigs.LfAdDelay seconds, and the analytics
         // event follows 2 seconds later.
-        Invoke("delayAdLF",gameConfigs.LfAdDelay);
+        if (!reopened)
+            Invoke("delayAdLF",gameConfigs.LfAdDelay);
     }
 
     public void HideLevelFail()

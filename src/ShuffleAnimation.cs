@@ -53,6 +53,7 @@ public class ShuffleAnimation : MonoBehaviour
 		void OnDestroy ()
 		{
 				_instance = null;
+				GameConfigs2015.CheckSkipLevelEvent -= CheckSkipLevelButton;
 		}
 
 		public void Reset (bool reset)

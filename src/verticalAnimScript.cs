@@ -15,6 +15,7 @@ public class verticalAnimScript : MonoBehaviour {
 	{
 		iTween.Stop(gameObject);
 		iTween.ScaleTo(gameObject,iTween.Hash("x",0f,"y",0f,"time",0.1f,"easetype",iTween.EaseType.linear));
+		iTween.FadeTo(gameObject,iTween.Hash("alpha",1f,"time",0.1f));
 	}
 
 	

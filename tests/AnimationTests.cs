@@ -115,6 +115,7 @@ public class AnimationTests : HostTest
 		pop.SetActive(true);
 		Run("wait 0.04");
 		Assert.InRange(pop.transform.localScale.x, 0f, 2f);
+		Assert.Equal(1f, pop.GetComponent<SpriteRenderer>().color.a, 3);
 		Run("wait 0.2");
 		Assert.Equal(4f, pop.transform.localScale.x, 3);
 	}

@@ -20,6 +20,7 @@ public abstract class HostTest : IDisposable
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
 		FB.IsLoggedIn = false;
+		LController.ChallengeMode = false;
 		GameManager.gamePaused = false;
 		PopUpNavigator.FailCounter = 0;
 		MironoLevelParserXML.currentLevel = 1;

@@ -19,6 +19,10 @@ public class PopupTests : HostTest
 		Assert.Equal(Stars, PlayFab.PlayFabClientAPI.userData[StoreManager.levelstarsStr]);
 		Assert.NotNull(Find("LevelCom"));
 		Assert.Equal(0, PopUpNavigator.FailCounter);
+		LController.ChallengeMode = true;
+		PlayFab.PlayFabClientAPI.userData.Clear();
+		Run("send PopUpNavigator ShowLeveComplete");
+		Assert.Empty(PlayFab.PlayFabClientAPI.userData);
 	}
 
 	[Theory]
@@ -172,11 +176,19 @@ public class PopupTests : HostTest
 	[Fact]
 	public void PreviousPopupReopens()
 	{
-		Run("load InGame 1", "send PopUpNavigator ShowPurchasePage", "send PopUpNavigator ShowLevelFail", "send PopUpNavigator ShowPrevPopup");
+		Run("load InGame 1", "send PopUpNavigator ShowPurchasePage", "send PopUpNavigator ShowPrevPopup", "wait 0.1");
+		Assert.NotNull(Find("PurchaseStore"));
+		int ads = ChartboostSDK.Chartboost.requests.Count;
+		Run("send PopUpNavigator ShowLevelFail", "send PopUpNavigator ShowPrevPopup");
 		Assert.Null(Find("LevelFailNew"));
 		Run("wait 0.1");
 		Assert.NotNull(Find("PurchaseStore"));
 		Assert.NotNull(Find("blackbg"));
+		Run("send PopUpNavigator ShowPrevPopup", "wait " + (gameConfigs.LfAdDelay + 0.5f));
+		Assert.NotNull(Find("LevelFailNew"));
+		Assert.Equal(4, PlayerPrefs.GetInt("GameLifes"));
+		Assert.Equal(1, PopUpNavigator.FailCounter);
+		Assert.Equal(ads + 1, ChartboostSDK.Chartboost.requests.Count);
 	}
 
 	[Fact]
