@@ -215,12 +215,12 @@ public class PopUpNavigator : MonoBehaviour {
         // characters long and hold only digits, or the indexing or int.Parse throws.
         if (bar.barDisplay >= 60)
         {
-            char[] dd = PlayerPrefs.GetString(StoreManager.levelstarsStr).ToCharArray();
-            dd[MironoLevelParserXML.currentLevel - 1] = '3';
+            char[] starDigits = PlayerPrefs.GetString(StoreManager.levelstarsStr).ToCharArray();
+            starDigits[MironoLevelParserXML.currentLevel - 1] = '3';
             stars = "";
-            for (int i = 0; i < dd.Length; i++)
+            for (int i = 0; i < starDigits.Length; i++)
             {
-                stars += dd[i].ToString();
+                stars += starDigits[i].ToString();
             }
             PlayerPrefs.SetString(StoreManager.levelstarsStr, stars);
 
@@ -228,16 +228,16 @@ public class PopUpNavigator : MonoBehaviour {
         else if (bar.barDisplay > 35 && bar.barDisplay < 60)
         {
 
-            char[] dd = PlayerPrefs.GetString(StoreManager.levelstarsStr).ToCharArray();
-            int _val = int.Parse(dd[MironoLevelParserXML.currentLevel - 1].ToString());
-            if (_val < 2)
+            char[] starDigits = PlayerPrefs.GetString(StoreManager.levelstarsStr).ToCharArray();
+            int savedStars = int.Parse(starDigits[MironoLevelParserXML.currentLevel - 1].ToString());
+            if (savedStars < 2)
             {
-                dd[MironoLevelParserXML.currentLevel - 1] = '2';
+                starDigits[MironoLevelParserXML.currentLevel - 1] = '2';
             }
             stars = "";
-            for (int i = 0; i < dd.Length; i++)
+            for (int i = 0; i < starDigits.Length; i++)
             {
-                stars += dd[i].ToString();
+                stars += starDigits[i].ToString();
             }
             PlayerPrefs.SetString(StoreManager.levelstarsStr, stars);
 
@@ -245,16 +245,16 @@ public class PopUpNavigator : MonoBehaviour {
         else
         {
 
-            char[] dd = PlayerPrefs.GetString(StoreManager.levelstarsStr).ToCharArray();
-            int _val = int.Parse(dd[MironoLevelParserXML.currentLevel - 1].ToString());
-            if (_val < 1)
+            char[] starDigits = PlayerPrefs.GetString(StoreManager.levelstarsStr).ToCharArray();
+            int savedStars = int.Parse(starDigits[MironoLevelParserXML.currentLevel - 1].ToString());
+            if (savedStars < 1)
             {
-                dd[MironoLevelParserXML.currentLevel - 1] = '1';
+                starDigits[MironoLevelParserXML.currentLevel - 1] = '1';
             }
             stars = "";
-            for (int i = 0; i < dd.Length; i++)
+            for (int i = 0; i < starDigits.Length; i++)
             {
-                stars += dd[i].ToString();
+                stars += starDigits[i].ToString();
             }
             PlayerPrefs.SetString(StoreManager.levelstarsStr, stars);
 

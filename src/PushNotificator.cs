@@ -65,10 +65,10 @@ public class PushNotificator : MonoBehaviour
         {
             Debug.Log("Kumar onPushMessageRecieved=" + myMessage);
             var dict = Facebook.MiniJSON.Json.Deserialize(myMessage) as Dictionary<string, object>;
-            var webLink = dict["userdata"] as Dictionary<string, object>;
-            var nofityType = (string)webLink["custom"];
-            Debug.Log("onPushMessageRecieved= " + nofityType);
-            if (nofityType == "fulllives")
+            var userdata = dict["userdata"] as Dictionary<string, object>;
+            var notifyType = (string)userdata["custom"];
+            Debug.Log("onPushMessageRecieved= " + notifyType);
+            if (notifyType == "fulllives")
             {
                 Debug.Log("Give Unlimited lifes");
                 // The grant time is saved in local-time string form under "GivenLives".
@@ -94,7 +94,7 @@ public class PushNotificator : MonoBehaviour
         // example, i = 5 gives 1,296,000 s.
         for (int i=1;i<6;i++)
         {
-            ShowwklylNotification(i * 3 * 24 * 60 * 60);
+            ShowWeeklyNotification(i * 3 * 24 * 60 * 60);
         }
     }
         
@@ -104,7 +104,7 @@ public class PushNotificator : MonoBehaviour
         pushNotificationsAndroid.clearLocalNotifications();
     }
 
-    public static void ShowwklylNotification(int seconds)
+    public static void ShowWeeklyNotification(int seconds)
     {
         // The integer Random.Range excludes its maximum, so id is 0–3 and picks one of the four
         // messages.

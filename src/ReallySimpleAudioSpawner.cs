@@ -32,9 +32,9 @@ public class ReallySimpleAudioSpawner : MonoBehaviour {
 	/// </summary>
 	IEnumerator Spawner() {
 		while(true) {
-			AudioSource go = pool.Spawn(prefab, this.transform.position, this.transform.rotation);
+			AudioSource source = pool.Spawn(prefab, this.transform.position, this.transform.rotation);
             // Float Random.Range includes both ends, so each pitch lies in 0.7–1.4.
-            go.pitch = Random.Range(0.7f, 1.4f);
+            source.pitch = Random.Range(0.7f, 1.4f);
 			yield return new WaitForSeconds(spawnInterval);
 		}
 	}

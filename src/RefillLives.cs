@@ -24,21 +24,21 @@ public class RefillLives : MonoBehaviour {
 			CountTimer.Instance.AddLives(5);
 			gameConfigs.mee.jarToast("Refilled 5 lifes!");
 			GetMoreLifeAnim.obj.HideLifePage();
-			Closeit temp = FindObjectOfType<Closeit>();
-				if(temp)
+			Closeit board = FindObjectOfType<Closeit>();
+				if(board)
 				{
-					temp.BoardAnim();
+					board.BoardAnim();
 				}
 			}
 			else
 			{
 
 				GetMoreLifeAnim.obj.HideLifePage();
-				Closeit temp = FindObjectOfType<Closeit>();
+				Closeit board = FindObjectOfType<Closeit>();
 				Invoke("ShowBuyCoins", 1.5f);
-				if(temp)
+				if(board)
 				{
-					temp.BoardAnim();
+					board.BoardAnim();
 				}
 			}
 

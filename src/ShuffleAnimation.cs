@@ -36,11 +36,11 @@ public class ShuffleAnimation : MonoBehaviour
 		{
 				// Reads "On" from the first gameconfigs/skip node; only the value 1 shows the skip
 				// button, and anything unparsable hides it.
-				XmlElement temp = (XmlElement)gameConfigs.mee.xmlDoc.SelectNodes ("gameconfigs/skip")[0];
-				string skipStr = temp.Attributes.GetNamedItem ("On").Value;
-		int tempSkip = 0;
-		int.TryParse(skipStr, out tempSkip);
-		if(tempSkip == 1)
+				XmlElement skipNode = (XmlElement)gameConfigs.mee.xmlDoc.SelectNodes ("gameconfigs/skip")[0];
+				string skipStr = skipNode.Attributes.GetNamedItem ("On").Value;
+		int skipOn = 0;
+		int.TryParse(skipStr, out skipOn);
+		if(skipOn == 1)
 		{
 			BribeviaLogoAnim.isSkipLeelbtn = true;
 		}
