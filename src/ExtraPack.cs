@@ -40,7 +40,7 @@ public class ExtraPack : MonoBehaviour {
 		// The int upper bound is exclusive, so adding 1 makes activeCandyNums itself reachable,
 		// e.g. 5 gives 0 to 5.
 		ColorPowerNumber = Random.Range(0,MironoLevelParserXML.currentLevelVo.activeCandyNums+1); //power up has one extra frame name
-        colorchangerPwr.gameObject.GetComponent<SpriteRenderer>().sprite = gm.pieceTypes[0].skin[ColorPowerNumber].GetComponent<SpriteRenderer>().sprite;    
+        colorchangerPwr.GetComponent<SpriteRenderer>().sprite = gm.pieceTypes[0].skin[ColorPowerNumber].GetComponent<SpriteRenderer>().sprite;    
 	}
 
 	public void updatePowerpackText(){

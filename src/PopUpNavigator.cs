@@ -152,7 +152,7 @@ public class PopUpNavigator : MonoBehaviour {
            print("ravi:=" + prevPop1+":=prev popup shp:="+ prevPop2);
            HideAllPages();
            // HideAllPages turns the dim background off, so it is switched back on here.
-           blackbg.gameObject.SetActive(true);
+           blackbg.SetActive(true);
            reopenedPop = prevPop2;
            Invoke(prevPop2, 0);
        }
@@ -166,9 +166,9 @@ public class PopUpNavigator : MonoBehaviour {
 		// shrinks them to zero and moves them to local y -3.94.
 		if(!OnExit)
 		{
-			blackbg.gameObject.SetActive (true);
+			blackbg.SetActive (true);
             // The parent's z is -33 while the menu is open and -1 once it closes.
-            musicBtn.transform.parent.transform.position = new Vector3(musicBtn.transform.parent.transform.position.x, musicBtn.transform.parent.transform.position.y, -33);
+            musicBtn.transform.parent.position = new Vector3(musicBtn.transform.parent.position.x, musicBtn.transform.parent.position.y, -33);
 			iTween.MoveTo(musicBtn,iTween.Hash("y",-1.52f,"time",0.7,"delay",0.4,"islocal",true));
             iTween.ScaleTo(musicBtn, iTween.Hash("x", 1f, "y", 1f, "time",0.7,"delay",0.4,"islocal",true));
 			
@@ -181,9 +181,9 @@ public class PopUpNavigator : MonoBehaviour {
 		else if(OnExit)
 		{
             WinningConditions.obj.waterCam.SetActive(false);
-            blackbg.gameObject.SetActive(false);
+            blackbg.SetActive(false);
             
-            musicBtn.transform.parent.transform.position = new Vector3(musicBtn.transform.parent.transform.position.x, musicBtn.transform.parent.transform.position.y, -01);
+            musicBtn.transform.parent.position = new Vector3(musicBtn.transform.parent.position.x, musicBtn.transform.parent.position.y, -1);
 			iTween.MoveTo(musicBtn,iTween.Hash("y",-3.94f,"time",0.5,"delay",0,"islocal",true));
 			iTween.ScaleTo(musicBtn,iTween.Hash("x",0,"y",0,"time",0.5,"delay",0,"islocal",true));
 			
@@ -272,7 +272,7 @@ public class PopUpNavigator : MonoBehaviour {
         // logged in to Facebook and stars were recorded (not in challenge mode).
         if (PlayFabHandler.Instance && FB.IsLoggedIn && !LController.ChallengeMode)
         {
-            PlayFabHandler.Instance.SetPlayerData(new string[1] { StoreManager.levelstarsStr }, new string[1] { stars.ToString() });
+            PlayFabHandler.Instance.SetPlayerData(new string[1] { StoreManager.levelstarsStr }, new string[1] { stars });
         }
         Levelcomplete.SetActive(true);
         // A completed level resets the run of consecutive failures.
@@ -304,7 +304,7 @@ public class PopUpNavigator : MonoBehaviour {
             FailCounter = 0;
         }
         HideAllPages();
-        blackbg.gameObject.SetActive(true);
+        blackbg.SetActive(true);
         LevelFailBg.transform.parent.gameObject.SetActive(true);
         LFAnim.obj.startPageAnimation();
         // Each time the level fails, one life is used; each time this popup opens, the game is paused.
@@ -324,7 +324,7 @@ public class PopUpNavigator : MonoBehaviour {
             LFAnim.obj.HidePageAnimation();
         }
         LevelFailBg.transform.parent.gameObject.SetActive(false);
-        blackbg.gameObject.SetActive(false);
+        blackbg.SetActive(false);
     }
 
     void delayAdLF()
@@ -353,20 +353,20 @@ public class PopUpNavigator : MonoBehaviour {
             prevPop2 = prevPop1;
             prevPop1 = "showNoTimePop";
             TotCoins.transform.parent.gameObject.SetActive(true);
-            blackbg.gameObject.SetActive(true);
+            blackbg.SetActive(true);
             print(" ravi show notime popup..");
             
         }
         else
         {
-            blackbg.gameObject.SetActive(false);
+            blackbg.SetActive(false);
         }
     }
 
     public void hideNoTimePop()
     {
         TotCoins.transform.parent.gameObject.SetActive(false);
-        blackbg.gameObject.SetActive(false);
+        blackbg.SetActive(false);
     }
 
 
@@ -384,13 +384,13 @@ public class PopUpNavigator : MonoBehaviour {
             prevPop2 = prevPop1;
             prevPop1 = "showNoMovesPop";
             totalcoins.transform.parent.gameObject.SetActive(true);
-            blackbg.gameObject.SetActive(true);
+            blackbg.SetActive(true);
             print(" ravi showNoMovesPop..");
 
         }
         else
         {
-            blackbg.gameObject.SetActive(false);
+            blackbg.SetActive(false);
         }
 
     }
@@ -400,7 +400,7 @@ public class PopUpNavigator : MonoBehaviour {
         // This also closes the no-time popup, so one call clears both.
         hideNoTimePop();
         totalcoins.transform.parent.gameObject.SetActive(false);
-        blackbg.gameObject.SetActive(false);
+        blackbg.SetActive(false);
     }
 
 
@@ -446,7 +446,7 @@ public class PopUpNavigator : MonoBehaviour {
 
         prevPop2 = prevPop1;
         prevPop1 = "ShowPurchasePage";
-        blackbg.gameObject.SetActive(true);
+        blackbg.SetActive(true);
         purchase_store_bg.transform.parent.gameObject.SetActive(true);
         GameManager.gamePaused = true;
         // The pause is set again after 0.6 seconds, so it holds even if something unpauses the
@@ -466,7 +466,7 @@ public class PopUpNavigator : MonoBehaviour {
         purchase_store_bg.transform.parent.gameObject.SetActive(false);
         // Closing the store always unpauses the game, even if another popup had paused it.
         GameManager.gamePaused = false;
-        blackbg.gameObject.SetActive(false);
+        blackbg.SetActive(false);
     }
 
 
@@ -484,6 +484,6 @@ public class PopUpNavigator : MonoBehaviour {
         HidePurchases();
         hideNoTimePop();
         GameManager.gamePaused = false;
-        blackbg.gameObject.SetActive(false);
+        blackbg.SetActive(false);
     }
 }

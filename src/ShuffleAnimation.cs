@@ -36,7 +36,7 @@ public class ShuffleAnimation : MonoBehaviour
 		{
 				// Reads "On" from the first gameconfigs/skip node; only the value 1 shows the skip
 				// button, and anything unparsable hides it.
-				XmlElement skipNode = (XmlElement)gameConfigs.mee.xmlDoc.SelectNodes ("gameconfigs/skip")[0];
+				XmlNode skipNode = gameConfigs.mee.xmlDoc.SelectNodes ("gameconfigs/skip")[0];
 				string skipStr = skipNode.Attributes.GetNamedItem ("On").Value;
 		int skipOn = 0;
 		int.TryParse(skipStr, out skipOn);

@@ -45,7 +45,7 @@ public class bar : MonoBehaviour {
         // Grows to 3x over 0.5 s, then shrinks back to zero starting at 0.5 s, so it is gone after
         // 1 s.
         iTween.ScaleTo(YellowCircle, iTween.Hash("scale", (Vector3.one*3), "time", 0.5f, "delay", 0.0f,"islocal",true));
-        iTween.ScaleTo(YellowCircle, iTween.Hash("scale", (Vector3.zero*3), "time", 0.5f, "delay", 0.5f,"islocal",true));
+        iTween.ScaleTo(YellowCircle, iTween.Hash("scale", Vector3.zero, "time", 0.5f, "delay", 0.5f,"islocal",true));
     }
     void OneStar()
     {

@@ -34,8 +34,7 @@ public class rotateInARect : MonoBehaviour {
 				float distance = Vector3.Distance (transform.localPosition, poses[Targ].localPosition);
 				// Later moves ignore the inspector value, so each one takes half its distance in
 				// seconds.
-				timeToTake = 1f;
-				timeToTake = distance/timeToTake*speedMultiplyer;
+				timeToTake = distance*speedMultiplyer;
 				Moveit ();
 			}
 	}
@@ -43,7 +42,7 @@ public class rotateInARect : MonoBehaviour {
 	
 	void Moveit()
     {
-        iTween.MoveTo (transform.gameObject, iTween.Hash ("position", poses[Targ].localPosition, "time", timeToTake, "easeType", iTween.EaseType.linear, "islocal", true));
+        iTween.MoveTo (gameObject, iTween.Hash ("position", poses[Targ].localPosition, "time", timeToTake, "easeType", iTween.EaseType.linear, "islocal", true));
     }
 
 }
