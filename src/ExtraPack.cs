@@ -22,9 +22,9 @@ public class ExtraPack : MonoBehaviour {
 		// Counts are loaded from the store; the prefs key is written only the first time so
 		// existing saves are not overwritten.
 		powerPacks = StoreManager.getBoosterArray();
-		if(!PlayerPrefs.HasKey("powerPacks"))
+		if(!PlayerPrefs.HasKey(StoreManager.KEY_BOOSTERS))
 		{
-			PlayerPrefsX.SetIntArray("powerPacks",powerPacks);
+			PlayerPrefsX.SetIntArray(StoreManager.KEY_BOOSTERS,powerPacks);
 		}
 
 		updatePowerpackText ();

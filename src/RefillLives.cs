@@ -16,12 +16,12 @@ public class RefillLives : MonoBehaviour {
     {
 		RPlayer.obj.PlaySource5Clip (0, 1000);
 		// Acts only below 5 lives; at 5 or more, a tap only plays the sound.
-		if (PlayerPrefs.GetInt ("GameLifes") < 5) {
+		if (PlayerPrefs.GetInt ("GameLifes") < CountTimer.MAX_LIVES) {
 			// Costs 100 coins; when coins are short, the life page closes and the store opens 1.5
 			// s later.
 			if(StoreManager.CHECK_COINS_AND_DEDUCT(100))
 			{
-			CountTimer.Instance.AddLives(5);
+			CountTimer.Instance.AddLives(CountTimer.MAX_LIVES);
 			gameConfigs.mee.jarToast("Refilled 5 lifes!");
 			GetMoreLifeAnim.obj.HideLifePage();
 			Closeit board = FindObjectOfType<Closeit>();
