@@ -24,7 +24,7 @@ public class ExtraPack : MonoBehaviour {
 		powerPacks = StoreManager.getBoosterArray();
 		if(!PlayerPrefs.HasKey(StoreManager.KEY_BOOSTERS))
 		{
-			PlayerPrefsX.SetIntArray(StoreManager.KEY_BOOSTERS,powerPacks);
+			StoreManager.saveBoosterArray(powerPacks);
 		}
 
 		updatePowerpackText ();
